@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder component.
+/// </summary>
+public class GoogleAnalyticsController : MonoBehaviour {
+	// Use this for initialization
+	void Start () {	
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
