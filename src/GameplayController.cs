@@ -1,13 +1,6 @@
 using UnityEngine;
 using GoogleMobileAds.Api;
 
-public enum GameState {
-	Menu,
-	Intro,
-	Running,
-	Dead
-}
-
 [AddComponentMenu("ToC/Controller/Game")]
 public class GameplayController : MonoBehaviour {
 	public InterfaceController interfaceController;

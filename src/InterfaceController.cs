@@ -1,12 +1,6 @@
 using System;
 using UnityEngine;
 
-public enum MenuState {
-	MainMenu,
-	Store,
-	InGame
-}
-
 [AddComponentMenu("ToC/Controller/Interface")]
 public class InterfaceController : MonoBehaviour {
 	public GameplayController		gameController;
