@@ -75,6 +75,8 @@ public static class Scene {
 		Button("IAPseasonPass", store);
 		Button("BUYfireArrows", store);
 		Button("BUYWings", store);
+		GameObject settings = Make("Settings", menu);
+		Button("ButtonBack", settings);
 		persistence.textFieldCoins = Counter("Coins", menu);
 		persistence.textFieldArrows = Counter("Arrows", menu);
 		persistence.textFieldWings = Counter("Wings", menu);
@@ -130,6 +132,7 @@ public static class Scene {
 		ui.gameController = gameplay;
 		ui.parentMain = main;
 		ui.parentStore = store;
+		ui.parentSettings = settings;
 		ui.googleGameController = google;
 		ui.persistenceController = persistence;
 	}

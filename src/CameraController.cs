@@ -44,6 +44,7 @@ public class CameraController : MonoBehaviour {
 		}
 		
 		rotationAmount = angle;
+		totalRotation = 0f;
 		shouldRotate = true;
 	}
 

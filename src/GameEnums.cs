@@ -15,6 +15,7 @@ public enum MenuState
     MainMenu = 0,
     Store = 1,
     InGame = 2,
+    Settings = 3,
 }
 
 public enum PowerUpType

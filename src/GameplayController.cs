@@ -86,6 +86,8 @@ public class GameplayController : MonoBehaviour {
 					// it.
 					playerController.SetActive(false);
 
+					gameController.PublishHighscore(PersistenceController.scoredThisGame);
+
 					SoundManager.PlayConnection("MenuDead");
 					break;
 			}
@@ -153,6 +155,7 @@ public class GameplayController : MonoBehaviour {
 	}
 
 	public void AddGems(int gems) {
+		collectedGems += gems;
 	}
 	
 	public GoogleMobileAds.Api.InterstitialAd interstitial;

@@ -16,6 +16,7 @@ public class InterfaceController : MonoBehaviour {
 				case MenuState.MainMenu :
 					parentMain.SetActive(true);
 					parentStore.SetActive(false);
+					parentSettings.SetActive(false);
 
 					buttonPlayAnim.SetBool("shouldEaseLeftToRight", true);
 					buttonStoreAnim.SetBool("shouldEaseRightToLeft", true);
@@ -34,6 +35,11 @@ public class InterfaceController : MonoBehaviour {
 
 					Invoke("ResetAnimationStore", 0.5f);
 					break;
+
+				case MenuState.Settings :
+					parentMain.SetActive(false);
+					parentSettings.SetActive(true);
+					break;
 			}
 			
 			menuState = value;
@@ -42,6 +48,7 @@ public class InterfaceController : MonoBehaviour {
 
 	public GameObject		parentMain;
 	public GameObject		parentStore;
+	public GameObject		parentSettings;
 	
 	public GameObject		buttonPlay;
 	public GameObject		buttonStore;
@@ -131,8 +138,6 @@ public class InterfaceController : MonoBehaviour {
 							buttonStoreAnim.SetBool("shouldEaseLeft", true);
 							spriteHeaderAnim.SetBool("shouldEaseTop", true);
 
-							// No OnEnterSettings method exists in this class, so this Invoke finds
-							// nothing to call.
 							Invoke("OnEnterSettings", 1f);
 
 						} else if(buttonName.CompareTo("ButtonStore") == 0) {
@@ -171,20 +176,24 @@ public class InterfaceController : MonoBehaviour {
 							}
 
 						} else if(buttonName.CompareTo("BUYfireArrows") == 0) {
-							// Strictly greater: exactly 1250 coins is not enough. Each
-							// PpCoins/PpArrows assignment saves to disk, so one purchase writes
-							// twice.
-							if(persistenceController.PpCoins > 1250) {
+							// Each PpCoins/PpArrows assignment saves to disk, so one purchase
+							// writes twice.
+							if(persistenceController.PpCoins >= 1250) {
 								persistenceController.PpCoins -= 1250;
 								persistenceController.PpArrows += 50;
 							}
 							
 						} else if(buttonName.CompareTo("BUYWings") == 0) {
-							// Same strict check: exactly 1500 coins is not enough.
-							if(persistenceController.PpCoins > 1500) {
+							if(persistenceController.PpCoins >= 1500) {
 								persistenceController.PpCoins -= 1500;
 								persistenceController.PpWings += 3;
 							}
+						}
+						break;
+
+					case MenuState.Settings :
+						if(buttonName.CompareTo("ButtonBack") == 0) {
+							Invoke("OnEnterMain", 1f);
 						}
 						break;
 				}
@@ -213,6 +222,10 @@ public class InterfaceController : MonoBehaviour {
 	
 	private void OnEnterStore() {
 		MenuState = MenuState.Store;
+	}
+
+	private void OnEnterSettings() {
+		MenuState = MenuState.Settings;
 	}
 	
 	private void ResetAnimationMain() {

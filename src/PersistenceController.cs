@@ -46,17 +46,16 @@ public class PersistenceController : MonoBehaviour {
 			textFieldCoins.Text = ppCoins.ToString();
 			textFieldCoins.PlayAnimation(0);
 			Save();
-			// The thresholds are strict, so exactly 250, 1000 or 5000 does not unlock. All reached
-			// thresholds are reported again on each change.
-			if(ppCoins>250 && Social.localUser.authenticated) {
+			// All reached thresholds are reported again on each change.
+			if(ppCoins>=250 && Social.localUser.authenticated) {
 				Social.ReportProgress("ACHIEVEMENT_COINS_250_ID_PLACEHOLDER", 100.0, (bool achievementSuccess) => {
 				});
 			}
-			if(ppCoins>1000 && Social.localUser.authenticated) {
+			if(ppCoins>=1000 && Social.localUser.authenticated) {
 				Social.ReportProgress("ACHIEVEMENT_COINS_1000_ID_PLACEHOLDER", 100.0, (bool achievementSuccess) => {
 				});
 			}
-			if(ppCoins>5000 && Social.localUser.authenticated) {
+			if(ppCoins>=5000 && Social.localUser.authenticated) {
 				Social.ReportProgress("ACHIEVEMENT_COINS_5000_ID_PLACEHOLDER", 100.0, (bool achievementSuccess) => {
 				});
 			}
@@ -142,6 +141,7 @@ public class PersistenceController : MonoBehaviour {
 	private void purchaseSucceededEvent(OnePF.Purchase purchase) {
 		Debug.Log("purchaseSucceededEvent: " + purchase);
 		_label = "PURCHASED:" + purchase.ToString();
+		OnePF.OpenIAB.consumeProduct(purchase);
 	}
 	private void purchaseFailedEvent(string errorMessage) {
 		Debug.Log("purchaseFailedEvent: " + errorMessage);
@@ -152,8 +152,8 @@ public class PersistenceController : MonoBehaviour {
 		if(purchase.Sku.CompareTo("com.sybevel.toc.coins.s") == 0) {
 			PpCoins += 5000;
 		} else if(purchase.Sku.CompareTo("com.sybevel.toc.season") == 0) {
-			// isAdFree is not part of ToCData, so it is not written to the save.
 			isAdFree = true;
+			Save();
 		}
 	}
 	private void consumePurchaseFailedEvent(string error) {
@@ -193,6 +193,7 @@ public class PersistenceController : MonoBehaviour {
 		ppCoins		= (int)userData.userCoins;
 		ppArrows	= (int)userData.consumableArrows;
 		ppWings		= (int)userData.consumableWings;
+		isAdFree	= userData.userIsAddFree;
 		
 		textFieldArrows.Text = PpArrows.ToString();
 		textFieldWings.Text = PpWings.ToString();
@@ -220,6 +221,7 @@ public class PersistenceController : MonoBehaviour {
 		userData.consumableArrows	= PpArrows;
 		userData.consumableWings	= PpWings;
 		userData.userCoins			= PpCoins;
+		userData.userIsAddFree		= isAdFree;
 		
 		XmlSerializer stream = new XmlSerializer(typeof(ToCData));
 		FileStream file = File.Create(Application.persistentDataPath + "/" + fileName);

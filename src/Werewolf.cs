@@ -24,11 +24,11 @@ public class Werewolf : BaseMonster {
 	// Use this for initialization
 	void Start () {
 		if (GetComponent<BoxCollider>() == null) {
-			Debug.LogError("Orc - Monster must have an box collider attached");
+			Debug.LogError("Werewolf - Monster must have an box collider attached");
 		}
 		
 		if (GetComponent<Rigidbody>() == null) {
-			Debug.LogError("Orc - Monster must have a rigidbody attached");
+			Debug.LogError("Werewolf - Monster must have a rigidbody attached");
 		}
 		
 		origin = transform.position;
