@@ -3,17 +3,6 @@ using Xunit;
 
 public class FaultTests : SceneTest {
 	[Fact]
-	public void SettingsOpensAndBackLeadsToTheMenu() {
-		Do("press ButtonSettings", "wait 1");
-		Assert.Equal(MenuState.Settings, Menu.MenuState);
-		Assert.True(Find("Settings").activeSelf);
-		Assert.False(Find("Main").activeSelf);
-		Do("press ButtonBack", "wait 1");
-		Assert.Equal(MenuState.MainMenu, Menu.MenuState);
-		Assert.False(Find("Settings").activeSelf);
-	}
-
-	[Fact]
 	public void ThePriceItselfIsEnough() {
 		Save.PpCoins = 2750;
 		Do("press ButtonStore", "wait 1", "press BUYWings", "press BUYfireArrows");

@@ -31,15 +31,17 @@ public class MenuTests : SceneTest {
 		Assert.False(Find("Menu").activeSelf);
 	}
 
-	[Fact]
-	public void StoreAndBackToTheMenu() {
-		Do("press ButtonStore", "wait 1");
-		Assert.Equal(MenuState.Store, Menu.MenuState);
-		Assert.True(Find("Store").activeSelf);
+	[Theory]
+	[InlineData(MenuState.Store)]
+	[InlineData(MenuState.Settings)]
+	public void AScreenOpensAndBackLeadsToTheMenu(MenuState screen) {
+		Do("press Button" + screen, "wait 1");
+		Assert.Equal(screen, Menu.MenuState);
+		Assert.True(Find(screen.ToString()).activeSelf);
 		Assert.False(Find("Main").activeSelf);
 		Do("press ButtonBack", "wait 1");
 		Assert.Equal(MenuState.MainMenu, Menu.MenuState);
-		Assert.False(Find("Store").activeSelf);
+		Assert.False(Find(screen.ToString()).activeSelf);
 	}
 
 	[Fact]
