@@ -60,9 +60,11 @@ public class GameplayController : MonoBehaviour {
 
 				case GameState.Running :
 					if(interstitial != null) {
-						// The interstitial is destroyed on entering Running; later Intro entries
-						// still reach the null check with this destroyed instance.
+						// The shown interstitial is destroyed on entering Running and a new one is
+						// loaded for the next Intro.
 						interstitial.Destroy();
+						interstitial = new InterstitialAd("AD_UNIT_ID_PLACEHOLDER");
+						interstitial.LoadAd(new AdRequest.Builder().Build());
 					}
 
 					tocParentMenu.SetActive(false);

@@ -240,18 +240,27 @@ public class PersistenceController : MonoBehaviour {
 			XmlSerializer stream = new XmlSerializer(typeof(ToCData));
 			FileStream file = File.Open(Application.persistentDataPath + "/" + fileName, FileMode.Open);
 
-			CryptoStream cs = new CryptoStream(file, aes.CreateDecryptor(), CryptoStreamMode.Read);
-			XmlReaderSettings settings = new XmlReaderSettings();
-			// The settings forbid DTDs and external resolution while reading the decrypted XML.
-			settings.DtdProcessing = DtdProcessing.Prohibit;
-			settings.XmlResolver = null;
-			XmlReader reader = XmlReader.Create(cs, settings);
-			ToCData data = (ToCData) stream.Deserialize(reader);
-			reader.Close();
-			cs.Close();
-			file.Close();
-			
-			userData = data;
+			try {
+				CryptoStream cs = new CryptoStream(file, aes.CreateDecryptor(), CryptoStreamMode.Read);
+				XmlReaderSettings settings = new XmlReaderSettings();
+				// The settings forbid DTDs and external resolution while reading the decrypted XML.
+				settings.DtdProcessing = DtdProcessing.Prohibit;
+				settings.XmlResolver = null;
+				XmlReader reader = XmlReader.Create(cs, settings);
+				ToCData data = (ToCData) stream.Deserialize(reader);
+				reader.Close();
+				cs.Close();
+				
+				userData = data;
+			} catch(CryptographicException) {
+				// A corrupt or truncated save cannot be read, so play starts from the defaults as
+				// with no save file.
+				userData = new ToCData();
+			} catch(InvalidOperationException) {
+				userData = new ToCData();
+			} finally {
+				file.Close();
+			}
 			
 		} else {
 			// With no save file, play starts from ToCData defaults: zero coins and consumables.

@@ -211,12 +211,12 @@ public class PlayerController : MonoBehaviour
                 // The sign flip moves the player along its local -z axis.
                 this.transform.Translate(Vector3.forward * walkSpeed * Time.deltaTime * -1);
 
-                if (lastLine != currentLine)
+                // Moves until the player stands on currentLine, also when a swipe back retargets
+                // to lastLine mid-move.
+                if (transform.position.x != currentLine)
                 {
-                    // This uses fixedDeltaTime inside Update, so the step is per frame, not per
-                    // second: 0.24 units with a 0.02 s fixed step, about 7 frames for a 1.5 lane
-                    // shift.
-                    float strafeSpeed = 12 * Time.fixedDeltaTime;
+                    // 12 units per second: a 1.5 lane shift takes 0.125 s at any frame rate.
+                    float strafeSpeed = 12 * Time.deltaTime;
                     transform.position = Vector3.MoveTowards(transform.position, new Vector3(currentLine, transform.position.y, transform.position.z), strafeSpeed);
                 }
                 // MoveTowards returns the target exactly once it is within one step, so the exact

@@ -19,6 +19,9 @@ public class MenuTests : SceneTest {
 		Assert.DoesNotContain("userCoins", File.ReadAllText(Path.Combine(dataPath, "toc")));
 		Restart();
 		Assert.Contains("Coins 7  Arrows 3  Wings 2", Program.Status());
+		File.WriteAllText(Path.Combine(dataPath, "toc"), "garbage");
+		Restart();
+		Assert.Contains("Coins 0  Arrows 0  Wings 0", Program.Status());
 	}
 
 	[Fact]

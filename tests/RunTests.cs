@@ -13,6 +13,7 @@ public class RunTests : SceneTest {
 		Assert.True(int.Parse(Find("Score").GetComponent<EffectManager>().Text) > 40);
 		Assert.True(Position("Player").z < -4f);
 		Assert.True(Position("Camera").z < -6f);
+		Assert.True(Game.interstitial.IsLoaded());
 	}
 
 	[Fact]
@@ -21,6 +22,8 @@ public class RunTests : SceneTest {
 		Do("swipe 100 0 0 0", "wait 0.5", "swipe 100 0 0 0", "wait 0.5");
 		Assert.Equal(1.5f, Position("Player").x);
 		Do("swipe 0 0 100 0", "wait 0.5", "swipe 0 0 100 0", "wait 0.5", "swipe 0 0 100 0", "wait 0.5");
+		Assert.Equal(-1.5f, Position("Player").x);
+		Do("swipe 100 0 0 0", "wait 0.05", "swipe 0 0 100 0", "wait 0.5");
 		Assert.Equal(-1.5f, Position("Player").x);
 	}
 
