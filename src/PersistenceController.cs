@@ -190,9 +190,9 @@ public class PersistenceController : MonoBehaviour {
 		
 		// Backing fields are set directly to avoid the setters' saving and achievement reports
 		// during startup.
-		ppCoins		= (int)userData.userCoins;
-		ppArrows	= (int)userData.consumableArrows;
-		ppWings		= (int)userData.consumableWings;
+		ppCoins		= userData.userCoins;
+		ppArrows	= userData.consumableArrows;
+		ppWings		= userData.consumableWings;
 		isAdFree	= userData.userIsAddFree;
 		
 		textFieldArrows.Text = PpArrows.ToString();
@@ -223,11 +223,11 @@ public class PersistenceController : MonoBehaviour {
 		userData.userCoins			= PpCoins;
 		userData.userIsAddFree		= isAdFree;
 		
-		XmlSerializer stream = new XmlSerializer(typeof(ToCData));
+		XmlSerializer serializer = new XmlSerializer(typeof(ToCData));
 		FileStream file = File.Create(Application.persistentDataPath + "/" + fileName);
 		
 		CryptoStream cs = new CryptoStream(file, aes.CreateEncryptor(), CryptoStreamMode.Write);
-		stream.Serialize(cs, UserData);
+		serializer.Serialize(cs, UserData);
 		// The CryptoStream is closed first so the final padded block is flushed before the file
 		// closes.
 		cs.Close();
@@ -237,7 +237,7 @@ public class PersistenceController : MonoBehaviour {
 	
 	public void Load() {
 		if(File.Exists(Application.persistentDataPath + "/" + fileName)) {
-			XmlSerializer stream = new XmlSerializer(typeof(ToCData));
+			XmlSerializer serializer = new XmlSerializer(typeof(ToCData));
 			FileStream file = File.Open(Application.persistentDataPath + "/" + fileName, FileMode.Open);
 
 			try {
@@ -247,7 +247,7 @@ public class PersistenceController : MonoBehaviour {
 				settings.DtdProcessing = DtdProcessing.Prohibit;
 				settings.XmlResolver = null;
 				XmlReader reader = XmlReader.Create(cs, settings);
-				ToCData data = (ToCData) stream.Deserialize(reader);
+				ToCData data = (ToCData) serializer.Deserialize(reader);
 				reader.Close();
 				cs.Close();
 				
