@@ -35,11 +35,11 @@ public class GameplayController : MonoBehaviour {
 							if(persistenceController.isAdFree == false) {
 								// Weighted spin: 20% chance to pick 1 and show the ad, 80% to pick
 								// 0 and skip it.
-								ProportionValue<int>[] a = new ProportionValue<int>[] {
+								ProportionValue<int>[] spinChoices = new ProportionValue<int>[] {
 									ProportionValue.Create(0.2f, 1),
 									ProportionValue.Create(0.8f, 0)
 								};
-								int spinResult = ProportionValue.ChooseByRandom(a);
+								int spinResult = ProportionValue.ChooseByRandom(spinChoices);
 								if(spinResult == 1) {
 									interstitial.Show();
 								}
@@ -139,7 +139,7 @@ public class GameplayController : MonoBehaviour {
 			case GameState.Running :
 				// The score grows by one per physics step, so it depends on the fixed timestep; at
 				// 50 steps per second, 10 seconds adds 500.
-				counterScore.Text = string.Format("{0}", PersistenceController.scoredThisGame++.ToString());
+				counterScore.Text = PersistenceController.scoredThisGame++.ToString();
 				break;
 				
 			case GameState.Dead : 
