@@ -10,7 +10,7 @@ public class Dragon : BaseMonster {
 	
 	// internal Variables
 	protected float angle = -90F;
-	protected float toDeg = 0.0174532925F;
+	protected float degToRad = Mathf.Deg2Rad;
 	protected float start = 1f;
 
 	public override int KillValue {
@@ -58,6 +58,6 @@ public class Dragon : BaseMonster {
 		
 		// (1 + sin)/2 maps to 0..1, so height moves between start and start + maxUpDown; at the
 		// initial angle of -90 the sine is -1, so the flight begins at start.
-		transform.localPosition = new Vector3(transform.localPosition.x, start + maxUpDown * (1 + Mathf.Sin( angle*toDeg ))/2, transform.localPosition.z);
+		transform.localPosition = new Vector3(transform.localPosition.x, start + maxUpDown * (1 + Mathf.Sin( angle*degToRad ))/2, transform.localPosition.z);
 	}
 }

@@ -144,6 +144,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Deg2Rad = (float)Math.PI / 180f;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Clamp01(float value) { return Math.Max(0f, Math.Min(1f, value)); }
