@@ -63,8 +63,7 @@ public class GameplayController : MonoBehaviour {
 						// The shown interstitial is destroyed on entering Running and a new one is
 						// loaded for the next Intro.
 						interstitial.Destroy();
-						interstitial = new InterstitialAd("AD_UNIT_ID_PLACEHOLDER");
-						interstitial.LoadAd(new AdRequest.Builder().Build());
+						LoadInterstitial();
 					}
 
 					tocParentMenu.SetActive(false);
@@ -126,6 +125,10 @@ public class GameplayController : MonoBehaviour {
 		
 		// The ad is requested after the Menu state is set, so the first Intro may find it not yet
 		// loaded and skip it.
+		LoadInterstitial();
+	}
+
+	private void LoadInterstitial() {
 		interstitial = new InterstitialAd("AD_UNIT_ID_PLACEHOLDER");
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
